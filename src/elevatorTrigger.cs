@@ -13,10 +13,9 @@ public class elevatorTrigger : MonoBehaviour
 
   void OnTriggerEnter(Collider other)
   {
-    // Started by name before Destroy. Destroying the object stops its coroutines, so the player's
-    // forward flag may not be restored.
+    // The object is destroyed only at the coroutine's end, since destroying it stops the coroutine
+    // and Update.
     StartCoroutine("stop");
-    Destroy(gameObject);
   }
 
     IEnumerator stop(){
@@ -24,6 +23,7 @@ public class elevatorTrigger : MonoBehaviour
     movement.forward = false;
     yield return new WaitForSeconds(5);
     movement.forward = true;
+    Destroy(gameObject);
   }
 
      /// <summary>
