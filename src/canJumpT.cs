@@ -30,7 +30,7 @@ public class canJumpT : MonoBehaviour
     // The hint is shown in every scene that is not excluded by name.
     if (SceneManager.GetActiveScene().name != "Level 07"){
       if (SceneManager.GetActiveScene().name != "Level 06"){
-        if (SceneManager.GetActiveScene().name !="Level 5"){
+        if (SceneManager.GetActiveScene().name !="Level 05"){
           if (SceneManager.GetActiveScene().name != "Level 11"){
             hint.SetActive(true);
           }

@@ -57,7 +57,7 @@ public class delete : MonoBehaviour
     /// Restores the light fog and background. The background alpha is 0.
     /// </summary>
     public void on(){
-      light.SetActive(true);
+      light.SetActive(false);
       RenderSettings.fogColor = new Color32(233,233,233,255);
       RenderSettings.fogDensity = 0.02f;
       cam.backgroundColor = new Color32(233,233,233,0);
