@@ -8,7 +8,7 @@ public class Score : MonoBehaviour
     void Update()
     {
         // Format "0" rounds to nearest, so z of 12.6 shows "13".
-        scoretext.text =(rb.position.z).ToString("0");
+        scoretext.text = rb.position.z.ToString("0");
     }
     private void Start()
     {

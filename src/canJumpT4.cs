@@ -11,14 +11,14 @@ public class canJumpT4 : MonoBehaviour
     private bool pushingUp;
    public GameObject gate;
 
-   void OnTriggerEnter(Collider hehe)
+   void OnTriggerEnter(Collider other)
    {
      // Only the object named "Cube" is moved, and only outside Levels 07 and 10.
-     if (hehe.name == "Cube"){
+     if (other.name == "Cube"){
        if(SceneManager.GetActiveScene().name != "Level 07"){
          if(SceneManager.GetActiveScene().name !="Level 10"){
          // This sets the local position, so it depends on the cube's parent.
-         cube.transform.localPosition = new Vector3(-14.50f,471f,307f);
+         cube.localPosition = new Vector3(-14.50f,471f,307f);
       }}
     }
      if (SceneManager.GetActiveScene().name == "Level 07"){
