@@ -5,11 +5,6 @@ using UnityEngine;
 /// </summary>
 public class powerup : MonoBehaviour
 {
-    public powerup()
-    {
-        
-    }
-
     /// <summary>
     /// Any collider entering sets the charge, not only the player; collecting twice still gives a
     /// single charge.

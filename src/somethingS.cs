@@ -4,11 +4,6 @@ using UnityEngine.UI;
 
 public class somethingS : MonoBehaviour
 {
-    public somethingS()
-    {
-
-    }
-
     /// <summary>
     /// Removes this object, closing its dialog.
     /// </summary>
