@@ -12,7 +12,7 @@ public class End : MonoBehaviour
     /// </summary>
     void OnTriggerEnter()
     {
-      // Level 09 has no branch here, so "lvl9passed" is set only by codes.cs.
+      // Level 09 has no branch here; PlayerCollision saves "lvl9passed" on ENDLVL9.
       if (SceneManager.GetActiveScene().name == "Level 01"){
         // The UI appears only when canWin is true, but the passed flag is saved either way.
         gamem.CompleteLevel();
